@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// Enum containing all the possible genders.
+	/// </summary>
+	public enum Gender
+	{
+		Unknown,
+		Male,
+		Female,
+	}
+}
