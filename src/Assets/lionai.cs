@@ -21,7 +21,7 @@ public class lionai : MonoBehaviour
                         9 * Time.deltaTime);
 			lion.eulerAngles=new Vector3(0,lion.eulerAngles.y,0);
 			var forward=lion.TransformDirection(0,0,Speed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z)+forward * Time.deltaTime);
+			rigidbody.MovePosition(rigidbody.position+forward * Time.deltaTime);
 			lion.animation.Play(moveAnim.name);
 		}
 }
