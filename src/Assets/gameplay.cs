@@ -94,8 +94,7 @@ public class gameplay:MonoBehaviour
 				if (gamesuc) 
 				{
 			   
-						string str = Application.loadedLevelName;
-						PlayerPrefs.SetInt (str, 1);
+						PlayerPrefs.SetInt (Application.loadedLevelName, 1);
 						this.fps.enabled = false;
 						this.fps2.enabled = false;
 			
